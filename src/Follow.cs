@@ -1,0 +1,83 @@
+using UnityEngine;
+
+/// <summary>
+/// Bullet-cam projectile: flies from the start point to the hit point, changing speed and camera
+/// motion by how far along the path it is.
+/// </summary>
+public class Follow : MonoBehaviour
+{
+    EnemyBodyParts _refEnemyToDie;
+    private Vector3 EnemyPos, MyPos;
+    private float Totaldistance;
+    bool destroyFlag;
+    public Camera BulletCamera;
+    public GameObject MyBullet;
+
+    private bool flag1, flag2;
+    public void HitPoint(Vector3 HitPoint)
+    {
+        EnemyPos = HitPoint;
+        flag1 = true;
+    }
+    public void StartPoint(Vector3 Startingpoint)
+    {
+        MyPos = Startingpoint;
+        flag2 = true;
+    }
+    private void Start()
+    {
+
+        // Read once in Start, so HitPoint and StartPoint must be called before the first frame or
+        // the distance is taken between default zero vectors.
+        Totaldistance = Vector3.Distance(MyPos, EnemyPos);
+        _refEnemyToDie = FindObjectOfType<EnemyBodyParts>();
+    }
+    void Update()
+    {
+        if (flag1)
+        {
+            // Stage bands compare magnitudes from the world origin, not distance travelled; the
+            // first quarter of the path moves at 40 units per second.
+            if (MyPos.magnitude + Totaldistance / 4 >= transform.localPosition.magnitude)
+            {
+                Time.timeScale = 1f;
+                this.transform.position = Vector3.MoveTowards(this.transform.position, EnemyPos, 40 * Time.deltaTime);
+            }
+            else if (MyPos.magnitude + Totaldistance / 4 < transform.localPosition.magnitude)
+            {
+                // Between a quarter and 1/2.5 of the path the bullet slows to 5 units per second
+                // while the camera orbits it at 10 degrees per second.
+                if (MyPos.magnitude + Totaldistance / 2.5 >= transform.localPosition.magnitude)
+                {
+                    Time.timeScale = 1f;
+                    this.transform.position = Vector3.MoveTowards(this.transform.position, EnemyPos, 5 * Time.deltaTime);
+                    // This time scale takes effect from the next frame, since this frame's
+                    // deltaTime is already fixed; the other bands set it back to 1.
+                    Time.timeScale = 1.5f;
+                    BulletCamera.transform.RotateAround(MyBullet.transform.position, Vector3.up, Time.deltaTime * 10);
+                }
+
+                else if (MyPos.magnitude + Totaldistance / 2.5 < transform.localPosition.magnitude)
+                {
+                    Time.timeScale = 1f;
+                    this.transform.position = Vector3.MoveTowards(this.transform.position, EnemyPos, 40 * Time.deltaTime);
+                    BulletCamera.transform.LookAt(EnemyPos);
+
+                }
+            }
+
+            // Exact float equality; MoveTowards lands exactly on the target, but localPosition
+            // only matches world coordinates when the bullet has no parent offset.
+            if (transform.localPosition.magnitude == EnemyPos.magnitude)
+            {
+                // Kills whichever EnemyBodyParts FindObjectOfType returned in Start, not
+                // necessarily the one hit.
+                _refEnemyToDie.HeadShot();
+                GameRecord.AimInvoker = 1;
+
+                Destroy(this.gameObject);
+            }
+        }
+
+    }
+}

@@ -1,0 +1,42 @@
+using UnityEngine;
+
+/// <summary>
+/// Moves a bazooka rocket toward its hit point at one unit per second and destroys it on arrival.
+/// </summary>
+public class MoveBazukaRocket : MonoBehaviour
+{
+
+    Vector3 EnemyPos;
+    bool flag1;
+    public void HitPoint(Vector3 HitPoint)
+    {
+        flag1 = true;
+        EnemyPos = HitPoint;
+    }
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (flag1)
+        {
+            // Compares magnitudes, so any point the same distance from the origin as the target
+            // also counts as arrival.
+            if (transform.localPosition.magnitude == EnemyPos.magnitude)
+            {
+                Destroy(this.gameObject);
+
+            }
+            else
+            {
+                transform.position = Vector3.MoveTowards(transform.position, EnemyPos, Time.deltaTime);
+            }
+        }
+    }
+
+}
