@@ -2,12 +2,12 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Store page for the AK47, store index 2. It shows exactly one of Buy, Equip or Equipped.
+/// Store page for the AK47, store index 4. It shows exactly one of Buy, Equip or Equipped.
 /// </summary>
 public class Ak47Menu : MonoBehaviour {
 	
 	private soundManager _refsoundManager;
-	int index = 2;
+	int index = 4;
 	public Button BuyButton;
 	public Button EquipedButton;
 	public Button EquipButton;

@@ -70,9 +70,9 @@ public class EnemyController : MonoBehaviour {
 
 
 		if(GameRecord.SelectedLevel >= 4){
-			if (index >= 10)
-				index = 1;
 			for (int i = 1; i <= 5; i++) {
+				if (index >= 10)
+					index = 1;
 
 				// Slots four and five of each batch are paratroopers, spawned 10 to 20 units above
 				// the point and sent down with MoveToGround; the other three spawn on the point.

@@ -59,14 +59,13 @@ public class MissionMenu : MonoBehaviour
             {
                 minbtnNum = a;
             }
+        }
 
-            if (!drag)
-            {
-                // Button n sits at n * spacing, so moving the strip to -n * spacing brings it to
-                // the centre. This runs once per loop pass, so the lerp is applied several times a
-                // frame.
-                LerptoBtn(minbtnNum * -btndistnc);
-            }
+        if (!drag)
+        {
+            // Button n sits at n * spacing, so moving the strip to -n * spacing brings it to the
+            // centre, once a frame.
+            LerptoBtn(minbtnNum * -btndistnc);
         }
     }
 

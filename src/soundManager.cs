@@ -155,6 +155,8 @@ public class soundManager : MonoBehaviour {
 	
 	public void EnemyFiringFunc()
 	{
+		sound.volume = 0.25f;
+		sound.PlayOneShot(EnemyFiring);
 	}
 	
 	public void PlayerDamageFunc()
@@ -170,7 +172,8 @@ public class soundManager : MonoBehaviour {
 	}
 	public void EnemydieSoundFunc()
 	{
-		
+		sound.volume = 1.0f;
+		sound.PlayOneShot(EnemydieSound);
 	}
 	public void MissionCompleteSoundFunc()
 	{
