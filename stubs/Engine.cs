@@ -22,7 +22,6 @@ namespace UnityEngine
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		static long made;
 		static int outside, hold;
-		static bool inFrame;
 		static string nextScene;
 
 		/// <summary>Exceptions thrown by scripts; like the engine, the frame logs them and goes on.</summary>
@@ -76,7 +75,6 @@ namespace UnityEngine
 		/// <summary>One frame of dt seconds (scaled by Time.timeScale), as the engine calls scripts.</summary>
 		public static void Frame(float dt)
 		{
-			inFrame = true;
 			Time.deltaTime = Time.smoothDeltaTime = dt * Time.timeScale;
 			Time.time += Time.deltaTime;
 			StartPass();
@@ -103,7 +101,6 @@ namespace UnityEngine
 			}
 			Compact();
 			Input.held.Clear(); Input.touches.Clear(); Input.axes.Clear();
-			inFrame = false;
 			if (nextScene != null) { string s = nextScene; nextScene = null; LoadScene(s); }
 		}
 
@@ -273,7 +270,7 @@ namespace UnityEngine
 				{
 					if (f.IsInitOnly && !engine) continue;
 					if (!engine && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
-					if (f.IsNotSerialized) continue;
+					if (f.IsDefined(typeof(NonSerializedAttribute))) continue;
 					f.SetValue(to, Map(f.GetValue(from), map));
 				}
 			}
