@@ -79,10 +79,10 @@ static class Game
 	public static soundManager Sound { get { return GameObject.FindGameObjectWithTag("SoundManager").GetComponent<soundManager>(); } }
 
 	/// <summary>The screen built from a registered prefab, put under Canvas as the menus do.</summary>
-	public static GameObject Open(string prefab)
+	public static GameObject Open(string prefab, string canvas = "Canvas")
 	{
 		GameObject g = (GameObject)Object.Instantiate(Resources.Load(prefab), Vector3.zero, Quaternion.identity);
-		g.transform.parent = GameObject.Find("Canvas").transform;
+		g.transform.parent = GameObject.Find(canvas).transform;
 		Frame();
 		return g;
 	}
@@ -102,6 +102,14 @@ static class Game
 	{
 		Engine.Touch(new Vector2(100, 360), new Vector2(dx, dy));
 		Frame();
+	}
+
+	/// <summary>The part of a soldier that a head shot hits.</summary>
+	public static EnemyBodyParts Head(enemy e)
+	{
+		for (int i = 0; i < e.transform.childCount; i++)
+			if (e.transform.GetChild(i).tag == "head") return e.transform.GetChild(i).GetComponent<EnemyBodyParts>();
+		return null;
 	}
 
 	public static void Key(string key)
