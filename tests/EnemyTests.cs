@@ -142,11 +142,14 @@ public class EnemyTests
 		Assert.Equal(heli.Helicopterwaypoint.transform.position, heli.transform.position);
 		Assert.False(GameRecord.HeliFlag);
 		Assert.NotEqual(rotor.y, heli.upperRooter.transform.rotation.y);
+		StoreRecord.EquipedArmor = 3;
 		Sound.sound.played.Clear();
 		Run(14.5f);
 		Assert.DoesNotContain(Sound.HelicopterFiring, Sound.sound.played);
+		float before = Health;
 		Run(1);
 		Assert.Contains(Sound.HelicopterFiring, Sound.sound.played);
+		Assert.InRange(before - Health, 15.5f, 17);
 		Drag(-14.04f * 7 / 15, 11.51f * 7 / 15);
 		Assert.Contains("Helim health remaining95", Printed(() => { Tap<UIController>(u => u.FireButtonFunc()); Frame(); }));
 	}
