@@ -33,7 +33,7 @@ public static class Scenes
 			int mission = m;
 			Engine.AddPrefab("LevelMenu" + m, () => LevelMenu(mission));
 		}
-		Engine.AddPrefab("StoreMenu", () => { GameObject g = new GameObject("StoreMenu"); g.AddComponent<ArmorPrefab>().BGs = new Image[4]; Fill(g.GetComponent<ArmorPrefab>()); return g; });
+		Engine.AddPrefab("StoreMenu", StoreMenu);
 		Engine.AddPrefab("Ak47Menu", () => Screen<Ak47Menu>("Ak47Menu").gameObject);
 		Engine.AddPrefab("BazukaMenu", () => Screen<BazukaMenu>("BazukaMenu").gameObject);
 		Engine.AddPrefab("Objective", () => Screen<Objective>("Objective").gameObject);
@@ -220,6 +220,14 @@ public static class Scenes
 		Fill(m);
 		Fill(Obj("Rings", g.transform).AddComponent<RotateButton>());
 		return g;
+	}
+
+	static GameObject StoreMenu()
+	{
+		ArmorPrefab a = new GameObject("StoreMenu").AddComponent<ArmorPrefab>();
+		a.BGs = new Image[4];
+		Fill(a);
+		return a.gameObject;
 	}
 
 	static GameObject LevelMenu(int mission)

@@ -288,6 +288,5 @@ namespace UnityEngine
 			return o;
 		}
 		public static T Load<T>(string name) where T : Object { return Load(name) as T; }
-		internal static void Forget() { loaded.Clear(); }
 	}
 }

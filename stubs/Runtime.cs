@@ -21,7 +21,7 @@ namespace UnityEngine
 		public static int sleepTimeout;
 	}
 
-	public enum RuntimePlatform { WindowsEditor, WindowsPlayer, LinuxPlayer, Android }
+	public enum RuntimePlatform { WindowsEditor, LinuxPlayer, Android }
 
 	public static class Application
 	{
@@ -35,7 +35,7 @@ namespace UnityEngine
 		public static void LoadLevel(int index) { Engine.LoadLevel(index); }
 	}
 
-	public enum KeyCode { None, A, D, P, S, W, UpArrow, DownArrow, LeftArrow, RightArrow }
+	public enum KeyCode { A, D, P, S, W, UpArrow, DownArrow, LeftArrow, RightArrow }
 
 	public struct Touch
 	{
