@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 using static Game;
+using Object = UnityEngine.Object;
 
 public class MenuTests
 {
@@ -129,8 +130,7 @@ public class MenuTests
 	public void ScreensHandOnToTheNext(string screen, string button, string next)
 	{
 		Menu();
-		Tap<MainMenuUI>(m => m.ExitButton());
-		Shown("ExitMenu").SetActive(false);
+		Object.Destroy(Shown("MainMenu"));
 		GameObject g = Open(screen);
 		foreach (MonoBehaviour mb in g.GetComponents<MonoBehaviour>()) mb.GetType().GetMethod(button)?.Invoke(mb, null);
 		Frame();
