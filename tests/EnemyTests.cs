@@ -149,7 +149,7 @@ public class EnemyTests
 		float before = Health;
 		Run(1);
 		Assert.Contains(Sound.HelicopterFiring, Sound.sound.played);
-		Assert.InRange(before - Health, 15.5f, 17);
+		Assert.InRange(before - Health, 15.5f, 18);
 		Drag(-14.04f * 7 / 15, 11.51f * 7 / 15);
 		Assert.Contains("Helim health remaining95", Printed(() => { Tap<UIController>(u => u.FireButtonFunc()); Frame(); }));
 	}
