@@ -53,11 +53,16 @@ public static class Program
 				if (!Tap(w[0], w[1], w.Length > 2 && float.TryParse(w[2], NumberStyles.Float, CultureInfo.InvariantCulture, out n) ? n : (float?)null)) return false;
 				break;
 		}
+		Frame();
+		return true;
+	}
+
+	/// <summary>One frame; a scene loaded at its end starts on the next.</summary>
+	public static void Frame()
+	{
 		int loads = Engine.Loads;
 		Engine.Frame(Step);
-		// A scene loaded at the end of the frame starts on the next.
 		if (Engine.Loads != loads) Engine.Frame(Step);
-		return true;
 	}
 
 	static float Number(string[] w, int i, float fallback)

@@ -20,7 +20,6 @@ namespace UnityEngine
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly HashSet<Tuple<Rigidbody, Collider>> touching = new HashSet<Tuple<Rigidbody, Collider>>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
-		static long made;
 		static int outside, hold;
 		static string nextScene;
 
@@ -124,7 +123,6 @@ namespace UnityEngine
 
 		internal static void Register(GameObject g)
 		{
-			g.order = made++;
 			g.inScene = outside == 0;
 			if (g.inScene) all.Add(g);
 		}
@@ -135,12 +133,14 @@ namespace UnityEngine
 			return all.Where(g => !g.destroyed && g.activeInHierarchy).ToList();
 		}
 
-		internal static IEnumerable<Object> Live<T>()
+		internal static IEnumerable<T> Live<T>()
 		{
 			foreach (GameObject g in Objects())
 				foreach (Component c in g.components.ToArray())
-					if (c is T && !c.destroyed) yield return c;
+					if (c is T t && !c.destroyed) yield return t;
 		}
+
+		static List<Collider> Colliders() { return Live<Collider>().Where(c => c.enabled).ToList(); }
 
 		/// <summary>Awake on the scripts of an active object and its children, once each.</summary>
 		internal static void Wake(GameObject go)
@@ -304,7 +304,7 @@ namespace UnityEngine
 		/// <summary>Rigidbodies get OnCollisionEnter, with the other object, as their collider starts to overlap another.</summary>
 		static void Collisions()
 		{
-			List<Collider> colliders = Live<Collider>().Cast<Collider>().Where(c => c.enabled).ToList();
+			List<Collider> colliders = Colliders();
 			foreach (Rigidbody rb in Live<Rigidbody>().ToList())
 			{
 				List<Collider> own = colliders.Where(c => c.gameObject == rb.gameObject).ToList();
@@ -334,7 +334,7 @@ namespace UnityEngine
 		{
 			hit = new RaycastHit();
 			float best = float.MaxValue;
-			foreach (Collider c in Live<Collider>().Cast<Collider>().Where(c => c.enabled).ToList())
+			foreach (Collider c in Colliders())
 			{
 				float t = c.Enter(ray);
 				if (t >= 0 && t < best) { best = t; hit = new RaycastHit { collider = c, point = ray.origin + ray.direction * t }; }

@@ -42,14 +42,12 @@ namespace UnityEngine
 
 		public static T FindObjectOfType<T>() where T : Object
 		{
-			foreach (Object o in Engine.Live<T>()) return (T)o;
+			foreach (T o in Engine.Live<T>()) return o;
 			return null;
 		}
 		public static T[] FindObjectsOfType<T>() where T : Object
 		{
-			List<T> all = new List<T>();
-			foreach (Object o in Engine.Live<T>()) all.Add((T)o);
-			return all.ToArray();
+			return new List<T>(Engine.Live<T>()).ToArray();
 		}
 	}
 
@@ -57,7 +55,6 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 		internal bool self = true, inScene, kept;
-		internal long order;
 		public string tag = "Untagged";
 		public Transform transform { get; internal set; }
 

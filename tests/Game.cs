@@ -50,9 +50,7 @@ static class Game
 	public static void Frame()
 	{
 		Engine.Errors.Clear();
-		int loads = Engine.Loads;
-		Engine.Frame(Step);
-		if (Engine.Loads != loads) Engine.Frame(Step);
+		Program.Frame();
 		if (Engine.Errors.Count > 0) throw new Exception("a script threw", Engine.Errors[0]);
 	}
 
