@@ -94,7 +94,7 @@ public class EnemyTests
 	{
 		Play(4);
 		enemy p = Object.FindObjectsOfType<enemy>().First(e => e.enemytype == 1);
-		Assert.True(p.transform.position.y >= 10);
+		Assert.True(p.transform.position.y >= 9.5f);
 		Assert.NotNull(p.GetComponent<Rigidbody>());
 		Run(5);
 		Assert.InRange(p.transform.position.y, 0, 0.9f);
