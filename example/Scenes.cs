@@ -35,6 +35,7 @@ public static class Scenes
 		}
 		Engine.AddPrefab("StoreMenu", StoreMenu);
 		Engine.AddPrefab("Ak47Menu", () => Screen<Ak47Menu>("Ak47Menu").gameObject);
+		Engine.AddPrefab("Guns", () => Screen<Ak47Menu>("Guns").gameObject);
 		Engine.AddPrefab("BazukaMenu", () => Screen<BazukaMenu>("BazukaMenu").gameObject);
 		Engine.AddPrefab("Objective", () => Screen<Objective>("Objective").gameObject);
 		Engine.AddPrefab("Pause", () => Screen<PauseMenu>("Pause").gameObject);

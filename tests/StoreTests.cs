@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -5,12 +6,14 @@ using static Game;
 
 public class StoreTests
 {
-	static void Page(string prefab, int coins, int unlocked)
+	/// <summary>A gun page as a player reaches it: the main menu's Store button, then that page's tab on Guns.</summary>
+	static void Page(Action<Ak47Menu> tab, int coins, int unlocked)
 	{
 		Menu();
 		GameRecord.CollectedCoins = coins;
 		StoreRecord.UnlockedWeapon = unlocked;
-		Open(prefab);
+		Tap<MainMenuUI>(m => m.StoreButton());
+		Tap(tab);
 	}
 
 	static bool[] Buttons(Button buy, Button equip, Button equipped)
@@ -23,7 +26,7 @@ public class StoreTests
 	[InlineData(400, 4)]
 	public void Ak47LockedOrShortOfCoinsChangesNothing(int coins, int unlocked)
 	{
-		Page("Ak47Menu", coins, unlocked);
+		Page(x => x.Ak47Button(), coins, unlocked);
 		Ak47Menu p = Find<Ak47Menu>();
 		Tap<Ak47Menu>(x => x.BuyButtonFunc());
 		Assert.Equal(0, StoreRecord.Ak47Bought);
@@ -34,7 +37,7 @@ public class StoreTests
 	[Fact]
 	public void Ak47BoughtThenEquippedAsGunFour()
 	{
-		Page("Ak47Menu", 600, 4);
+		Page(x => x.Ak47Button(), 600, 4);
 		Ak47Menu p = Find<Ak47Menu>();
 		Tap<Ak47Menu>(x => x.BuyButtonFunc());
 		Assert.Equal(1, StoreRecord.Ak47Bought);
@@ -54,7 +57,7 @@ public class StoreTests
 	[Fact]
 	public void BazookaBoughtAt2000ThenEquippedAsGunFive()
 	{
-		Page("BazukaMenu", 1999, 5);
+		Page(x => x.BazukaButton(), 1999, 5);
 		Tap<BazukaMenu>(x => x.BuyButtonFunc());
 		Assert.Equal(0, StoreRecord.BazukaBought);
 		GameRecord.CollectedCoins = 2500;
