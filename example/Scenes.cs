@@ -144,7 +144,7 @@ public static class Scenes
 		ec.Enemypos = new GameObject[10];
 		ec.Enemypos[0] = Obj("Enemypos0", null, 15, 0, 25);
 		// Point 1 stands in the crosshair of firing position 1; the others spread to both sides.
-		for (int i = 1; i < 10; i++) ec.Enemypos[i] = Obj("Enemypos" + i, null, (i % 2 == 0 ? 3 : -3) * (i / 2), 0, 20);
+		for (int i = 1; i < 10; i++) ec.Enemypos[i] = Obj("Enemypos" + i, null, (i % 2 == 0 ? 2 : -2) * (i / 2), 0, 20);
 		ec.halicoptor = heli; ec.tanker = tank; ec.flameEffects = Obj("Flames", null, 5, 0, 30);
 		Fill(ec);
 

@@ -1,7 +1,9 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Game;
+using Object = UnityEngine.Object;
 
 public class EnemyTests
 {
@@ -30,15 +32,34 @@ public class EnemyTests
 		Assert.Equal(level % 3 != 0, Enemies.flameEffects.activeSelf);
 	}
 
+	/// <summary>Turns the view onto each soldier's head by drags, as a player does, and fires; an empty clip reloads first.</summary>
+	static void ShootAll()
+	{
+		Transform player = Find<GunController>().transform;
+		foreach (enemy e in Object.FindObjectsOfType<enemy>())
+		{
+			Vector3 to = Head(e).transform.position - player.position;
+			double yaw = Math.Atan2(to.x, to.z) * 180 / Math.PI, pitch = Math.Atan2(to.y, Math.Sqrt(to.x * to.x + to.z * to.z)) * 180 / Math.PI;
+			Drag((float)(yaw - Signed(player.eulerAngles.y)) * 7 / 15, (float)(pitch + Signed(player.eulerAngles.x)) * 7 / 15);
+			if (Text("bulletcounttxt") == "0") { Tap<UIController>(u => u.FireButtonFunc()); Run(3.1f); }
+			Tap<UIController>(u => u.FireButtonFunc());
+			Run(0.6f);
+		}
+		Run(1);
+	}
+
+	static double Signed(float angle) { return angle > 180 ? angle - 360 : angle; }
+
 	[Fact]
-	public void ANewWaveComesAtTheBandsMultiple()
+	public void ANewWaveComesAtTheBandsMultipleAndAimedShotsWinBoth()
 	{
 		Play(2);
 		Assert.Equal(5, Count<enemy>());
-		KillAll();
+		ShootAll();
 		Assert.Equal(5, GameRecord.tolalEnemies);
 		Assert.Equal(5, Count<enemy>());
-		KillAll();
+		Tap<UIController>(u => u.button2());
+		ShootAll();
 		Assert.Equal(0, Count<enemy>());
 		Assert.NotNull(Shown("MissionCompleted"));
 	}
