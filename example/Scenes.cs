@@ -79,6 +79,7 @@ public static class Scenes
 		zoom.maxValue = 60; zoom.minValue = 15; zoom.value = 60;
 		Image crosshair = Widget<Image>("Crosshair"), scope = Widget<Image>("Scope"), zoomImage = Widget<Image>("ZoomSliderImage");
 		Button reload = Widget<Button>("ReloadButton");
+		scope.gameObject.SetActive(false);
 
 		GameObject player = Obj("Player", null, 0, 1.6f, 0);
 		GunController gc = player.AddComponent<GunController>();

@@ -140,6 +140,7 @@ public class PlayTests
 	public void TheSniperScopeFollowsTheZoomSlider()
 	{
 		Play(1);
+		Assert.True(Shown("Crosshair") != null && Shown("Scope") == null);
 		Tap<MyGuns>(g => g.SwitchGun(2));
 		MyGuns sniper = Find<MyGuns>();
 		Assert.Equal(2, sniper.index);
