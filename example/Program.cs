@@ -32,7 +32,6 @@ public static class Program
 
 	static bool Run(string[] w)
 	{
-		float n;
 		switch (w[0])
 		{
 			case "wait":
@@ -48,9 +47,16 @@ public static class Program
 				try { Engine.LoadScene(w[1]); }
 				catch (ArgumentException e) { Console.WriteLine(e.Message); return false; }
 				break;
+			case "slide":
+				GameObject g = Active(w.Length > 1 ? w[1] : "");
+				Slider slider = g?.GetComponent<Slider>();
+				if (slider == null) { if (g != null) Console.WriteLine("no slider on " + g.name); return false; }
+				slider.value = Number(w, 2, slider.value);
+				break;
 			default:
 				if (w.Length < 2) { Console.WriteLine("unknown command " + w[0]); return false; }
-				if (!Tap(w[0], w[1], w.Length > 2 && float.TryParse(w[2], NumberStyles.Float, CultureInfo.InvariantCulture, out n) ? n : (float?)null)) return false;
+				float[] n = w.Skip(2).Select(x => float.TryParse(x, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : float.NaN).ToArray();
+				if (!Tap(w[0], w[1], n.Length == 3 ? new object[] { new Vector3(n[0], n[1], n[2]) } : n.Cast<object>().ToArray())) return false;
 				break;
 		}
 		Frame();
@@ -70,21 +76,33 @@ public static class Program
 		return w.Length > i && float.TryParse(w[i], NumberStyles.Float, CultureInfo.InvariantCulture, out float n) ? n : fallback;
 	}
 
-	/// <summary>Calls the public method on the scripts of the active object of that name.</summary>
-	static bool Tap(string objectName, string method, float? number)
+	/// <summary>The active object of that name, a prefab's copy too.</summary>
+	static GameObject Active(string name)
 	{
-		GameObject g = GameObject.Find(objectName) ?? GameObject.Find(objectName + "(Clone)");
-		if (g == null) { Console.WriteLine("no active object " + objectName); return false; }
+		GameObject g = GameObject.Find(name) ?? GameObject.Find(name + "(Clone)");
+		if (g == null) Console.WriteLine("no active object " + name);
+		return g;
+	}
+
+	/// <summary>Calls the public method, whose parameters take these arguments, on the scripts of the active object of that name.</summary>
+	static bool Tap(string objectName, string method, object[] args)
+	{
+		GameObject g = Active(objectName);
+		if (g == null) return false;
 		foreach (MonoBehaviour mb in g.GetComponents<MonoBehaviour>())
 		{
-			MethodInfo m = mb.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
-				.FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (number.HasValue ? 1 : 0));
-			if (m == null) continue;
-			if (number.HasValue) Engine.Call(mb, method, number.Value); else Engine.Call(mb, method);
+			if (!mb.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance).Any(x => x.Name == method && Fits(x.GetParameters(), args))) continue;
+			Engine.Call(mb, method, args);
 			return true;
 		}
-		Console.WriteLine("no method " + method + " on " + g.name);
+		Console.WriteLine("no method " + method + " on " + g.name + " takes " + (args.Length == 0 ? "no arguments" : string.Join(" ", args)));
 		return false;
+	}
+
+	/// <summary>A number fits a number parameter, three numbers a Vector3.</summary>
+	static bool Fits(ParameterInfo[] p, object[] args)
+	{
+		return p.Length == args.Length && p.Zip(args, (x, a) => a is Vector3 ? x.ParameterType == typeof(Vector3) : !float.IsNaN((float)a) && x.ParameterType.IsPrimitive).All(b => b);
 	}
 
 	/// <summary>Every active object under Canvas or GamePlayUICanvas, with its text, slider value, or (off).</summary>

@@ -201,8 +201,7 @@ namespace UnityEngine
 				methods[key] = m;
 			}
 			if (m == null) return false;
-			object[] given = args.Select((a, i) => a is IConvertible && !(a is string) ? Convert.ChangeType(a, m.GetParameters()[i].ParameterType) : a).ToArray();
-			Run(() => { m.Invoke(mb, given); return true; });
+			Run(() => { m.Invoke(mb, args.Select((a, i) => a is IConvertible && !(a is string) ? Convert.ChangeType(a, m.GetParameters()[i].ParameterType) : a).ToArray()); return true; });
 			return true;
 		}
 
