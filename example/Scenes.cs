@@ -178,7 +178,7 @@ public static class Scenes
 	static GameObject Soldier(string name, bool para)
 	{
 		GameObject g = new GameObject(name);
-		g.AddComponent<Animator>();
+		g.AddComponent<Animator>().clips.AddRange(new[] { Clip("Fire", 0.5f), Clip("Die1", 1.25f) });
 		enemy e = g.AddComponent<enemy>();
 		Fill(e, "_parashoot");
 		Box(Obj("Head", g.transform, 0, 1.6f, 0), "head", new Vector3(0.5f, 0.5f, 0.5f)).gameObject.AddComponent<EnemyBodyParts>()._parentGameObject = e;
@@ -188,7 +188,7 @@ public static class Scenes
 			g.AddComponent<Rigidbody>();
 			g.AddComponent<CapsuleCollider>().size = new Vector3(0.8f, 1.8f, 0.8f);
 			e._parashoot = Obj("Parachute", g.transform, 0, 2.5f, 0);
-			e._parashoot.AddComponent<Animator>();
+			e._parashoot.AddComponent<Animator>().clips.Add(Clip("Landed", 1.5f));
 		}
 		return g;
 	}
@@ -273,6 +273,9 @@ public static class Scenes
 		if (typeof(T) == typeof(Button)) g.AddComponent<Image>();
 		return g.AddComponent<T>();
 	}
+
+	/// <summary>A blank clip of an animator state, with its length.</summary>
+	static AnimationClip Clip(string state, float length) { return new AnimationClip { name = state, length = length }; }
 
 	static Collider Box(GameObject g, string tag, Vector3 size)
 	{

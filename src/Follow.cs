@@ -30,24 +30,27 @@ public class Follow : MonoBehaviour
         // Read once in Start, so HitPoint and StartPoint must be called before the first frame or
         // the distance is taken between default zero vectors.
         Totaldistance = Vector3.Distance(MyPos, EnemyPos);
-        _refEnemyToDie = FindObjectOfType<EnemyBodyParts>();
+        // The part that the path from the start point meets first is the one hit; none where it
+        // meets no enemy.
+        RaycastHit hit;
+        _refEnemyToDie = Physics.Raycast(new Ray(MyPos, EnemyPos - MyPos), out hit) ? hit.collider.GetComponent<EnemyBodyParts>() : null;
     }
     void Update()
     {
         if (flag1)
         {
-            // Stage bands compare magnitudes from the world origin, not distance travelled; the
-            // first quarter of the path moves at 40 units per second.
-            if (MyPos.magnitude + Totaldistance / 4 >= transform.localPosition.magnitude)
+            // Stage bands go by the distance travelled from the start point; the first quarter of
+            // the path moves at 40 units per second.
+            if (Totaldistance / 4 >= Vector3.Distance(MyPos, transform.position))
             {
                 Time.timeScale = 1f;
                 this.transform.position = Vector3.MoveTowards(this.transform.position, EnemyPos, 40 * Time.deltaTime);
             }
-            else if (MyPos.magnitude + Totaldistance / 4 < transform.localPosition.magnitude)
+            else if (Totaldistance / 4 < Vector3.Distance(MyPos, transform.position))
             {
                 // Between a quarter and 1/2.5 of the path the bullet slows to 5 units per second
                 // while the camera orbits it at 10 degrees per second.
-                if (MyPos.magnitude + Totaldistance / 2.5 >= transform.localPosition.magnitude)
+                if (Totaldistance / 2.5 >= Vector3.Distance(MyPos, transform.position))
                 {
                     Time.timeScale = 1f;
                     this.transform.position = Vector3.MoveTowards(this.transform.position, EnemyPos, 5 * Time.deltaTime);
@@ -57,7 +60,7 @@ public class Follow : MonoBehaviour
                     BulletCamera.transform.RotateAround(MyBullet.transform.position, Vector3.up, Time.deltaTime * 10);
                 }
 
-                else if (MyPos.magnitude + Totaldistance / 2.5 < transform.localPosition.magnitude)
+                else if (Totaldistance / 2.5 < Vector3.Distance(MyPos, transform.position))
                 {
                     Time.timeScale = 1f;
                     this.transform.position = Vector3.MoveTowards(this.transform.position, EnemyPos, 40 * Time.deltaTime);
@@ -66,13 +69,11 @@ public class Follow : MonoBehaviour
                 }
             }
 
-            // Exact float equality; MoveTowards lands exactly on the target, but localPosition
-            // only matches world coordinates when the bullet has no parent offset.
-            if (transform.localPosition.magnitude == EnemyPos.magnitude)
+            // MoveTowards lands exactly on the target.
+            if (transform.position == EnemyPos)
             {
-                // Kills whichever EnemyBodyParts FindObjectOfType returned in Start, not
-                // necessarily the one hit.
-                _refEnemyToDie.HeadShot();
+                if (_refEnemyToDie != null)
+                    _refEnemyToDie.HeadShot();
                 GameRecord.AimInvoker = 1;
 
                 Destroy(this.gameObject);

@@ -54,10 +54,9 @@ public class GunController : MonoBehaviour
         Position1Func();
 
         originalRotation = transform.rotation;
-        // These take quaternion components, not angles, so they stay between -1 and 1;
-        // Position1Func below overwrites them the same way.
-        rotationX = transform.rotation.x;
-        rotationY = transform.rotation.y;
+        // The angles turned from the base pose start at zero, as in Position1Func.
+        rotationX = 0F;
+        rotationY = 0F;
     }
     public static float DeviceDiagonalSizeInInches()
     {
@@ -244,8 +243,8 @@ public class GunController : MonoBehaviour
             GameRecord.Position = 6;
         }
 
-        rotationX = transform.rotation.x;
-        rotationY = transform.rotation.y;
+        rotationX = 0F;
+        rotationY = 0F;
         // The new pose becomes the base that later rotations multiply onto, so aiming restarts
         // from the position's own facing.
         originalRotation = transform.rotation;
@@ -272,8 +271,8 @@ public class GunController : MonoBehaviour
             GameRecord.Position = 7;
         }
 
-        rotationX = transform.rotation.x;
-        rotationY = transform.rotation.y;
+        rotationX = 0F;
+        rotationY = 0F;
         originalRotation = transform.rotation;
     }
     /// <summary>
@@ -293,8 +292,8 @@ public class GunController : MonoBehaviour
             transform.rotation = PlayerPosition8.transform.rotation;
             GameRecord.Position = 8;
         }
-        rotationX = transform.rotation.x;
-        rotationY = transform.rotation.y;
+        rotationX = 0F;
+        rotationY = 0F;
         originalRotation = transform.rotation;
 
     }

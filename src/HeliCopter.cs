@@ -38,11 +38,11 @@ public class HeliCopter : MonoBehaviour
             }
 
             delayinfire += Time.deltaTime;
-            // delayinfire is never reset, so after 20 seconds the limit is set only by isFiring,
-            // giving one shot every 5 seconds.
+            // delayinfire starts again at each shot, so one shot comes every 20 seconds.
             if (delayinfire >= 20 && !isFiring && !GameRecord.HeliFlag)
             {
                 isFiring = true;
+                delayinfire = 0;
                 Shoot();
             }
 

@@ -156,19 +156,19 @@ public class LevelSelection : MonoBehaviour {
 
         if (GameRecord.LevelInvoked < 8)
         {
-            // Shown level number is the global level mod 5; for example, global level 7 shows as
-            // "LEVEL 2" with 35 enemies.
-            Discription.text = "LEVEL " + (num % 5) + "\nELIMINATE " + (num * 5) + " ENEMIES,\nYOU HAVE " + gunName + "\nLEVEL REWARD";
+            // Shown level number is the level within its mission; for example, global level 7
+            // shows as "LEVEL 2" with 35 enemies.
+            Discription.text = "LEVEL " + ((num - 1) % 5 + 1) + "\nELIMINATE " + (num * 5) + " ENEMIES,\nYOU HAVE " + gunName + "\nLEVEL REWARD";
         }
         else if (GameRecord.LevelInvoked >= 8 && GameRecord.LevelInvoked <= 12)
         {
             // Levels 8 to 12 add the level again; level 10 gives 10*5+10 = 60 enemies.
-            Discription.text = "LEVEL " + (num % 5) + "\nELIMINATE " + (num * 5+num3) + " ENEMIES,\nYOU HAVE " + gunName + "\nLEVEL REWARD";
+            Discription.text = "LEVEL " + ((num - 1) % 5 + 1) + "\nELIMINATE " + (num * 5+num3) + " ENEMIES,\nYOU HAVE " + gunName + "\nLEVEL REWARD";
         }
         else if (GameRecord.LevelInvoked > 12)
         {
             // Above 12 the level is added twice; level 13 gives 65+26 = 91 enemies.
-            Discription.text = "LEVEL " + (num % 5) + "\nELIMINATE " + (num * 5 + num3*2) + " ENEMIES,\nYOU HAVE " + gunName + "\nLEVEL REWARD";
+            Discription.text = "LEVEL " + ((num - 1) % 5 + 1) + "\nELIMINATE " + (num * 5 + num3*2) + " ENEMIES,\nYOU HAVE " + gunName + "\nLEVEL REWARD";
         }
         // Rewards depend only on the mission; mission 2 pays 600 money, 10 gold and 2 xp.
         money.text = (GameRecord.SelectedMission * 300).ToString();

@@ -18,18 +18,18 @@ public class Objective : MonoBehaviour {
 						_refsoundManager.BgMusic ();
 				}
 				if (GameRecord.SelectedLevel < 8) {
-						// The level number shown is SelectedLevel modulo 5, so level 5 displays as
-						// 0. The kill target grows in steps: level 3 needs 15, level 10 needs 60,
-						// level 13 needs 91.
-						discription.text = "LEVEL " + (GameRecord.SelectedLevel % 5).ToString () + 
+						// The level number shown is the level within its mission, 1 to 5. The kill
+						// target grows in steps: level 3 needs 15, level 10 needs 60, level 13
+						// needs 91.
+						discription.text = "LEVEL " + ((GameRecord.SelectedLevel - 1) % 5 + 1).ToString () + 
 								"\nELIMINATE " + (GameRecord.SelectedLevel * 5).ToString () + 
 								" ENEMIES";
 				} else if (GameRecord.SelectedLevel >= 8 && GameRecord.SelectedLevel <= 12) {
-						discription.text = "LEVEL " + (GameRecord.SelectedLevel % 5).ToString () + 
+						discription.text = "LEVEL " + ((GameRecord.SelectedLevel - 1) % 5 + 1).ToString () + 
 								"\nELIMINATE " + (GameRecord.SelectedLevel * 5 + GameRecord.SelectedLevel).ToString () + 
 								" ENEMIES";
 				} else if (GameRecord.SelectedLevel > 12) {
-						discription.text = "LEVEL " + (GameRecord.SelectedLevel % 5).ToString () + 
+						discription.text = "LEVEL " + ((GameRecord.SelectedLevel - 1) % 5 + 1).ToString () + 
 								"\nELIMINATE " + (GameRecord.SelectedLevel * 5 + GameRecord.SelectedLevel * 2).ToString () + 
 								" ENEMIES";
 				}

@@ -30,6 +30,11 @@ public class PauseMenu : MonoBehaviour
 
         Time.timeScale = 1;
         GameRecord.gamePaused = false;
+        PlayerPrefs.SetInt("Music", 1);
+        if (_refsoundManager != null)
+        {
+            _refsoundManager.BgMusic();
+        }
         Destroy(gameObject);
     }
 
@@ -59,6 +64,7 @@ public class PauseMenu : MonoBehaviour
 
     void ResetValues()
     {
+        Time.timeScale = 1;
         PlayerPrefs.SetInt("Music", 1);
         if (_refsoundManager != null)
         {

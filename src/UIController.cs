@@ -161,11 +161,11 @@ public class UIController : MonoBehaviour {
 				
 				enemycount.text = "Enemies: " + GameRecord.tolalEnemies.ToString();
 				
-				// No firing while in the down posture.
+				// No firing while in the down posture, nor while a reload is on its way.
 				if(saftyFlag)
 				{
 					firebutton.interactable=false;
-				}else if(!saftyFlag)
+				}else if(!saftyFlag && !IsInvoking("bulletupdate"))
 				{
 					firebutton.interactable=true;
 				}

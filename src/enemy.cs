@@ -83,7 +83,7 @@ void Shoot ()
 		_uicontroller.DecreaseHealthfactor();
 		
 		_refsoundManager.EnemyFiringFunc();
-		float _animationClipLength = _anim.GetCurrentAnimatorClipInfo (0).Length;
+		float _animationClipLength = _anim.GetCurrentAnimatorClipInfo (0)[0].clip.length;
 		
 		Invoke ("ResetToIdle", _animationClipLength);
 
@@ -104,7 +104,7 @@ void Shoot ()
 
 		_refsoundManager.EnemydieSoundFunc();
 		
-		float _animationClipLength = _anim.GetCurrentAnimatorClipInfo (0).Length;
+		float _animationClipLength = _anim.GetCurrentAnimatorClipInfo (0)[0].clip.length;
 		Invoke ("dstroy", _animationClipLength);
 
 	}
@@ -147,6 +147,8 @@ void Shoot ()
 
 	public void RecieveDamage (float h)
 	{
+		if (health <= 0)
+			return;
 		health -= h;
 
 		if (health <= 0)
@@ -173,7 +175,7 @@ void Shoot ()
 
 			Destroy (this.gameObject.GetComponent <Rigidbody>());
 			Destroy (this.gameObject.GetComponent <CapsuleCollider>());
-			Destroy (this._parashoot.gameObject , _parashoot.gameObject.GetComponent <Animator>().GetCurrentAnimatorClipInfo(0).Length);
+			Destroy (this._parashoot.gameObject , _parashoot.gameObject.GetComponent <Animator>().GetCurrentAnimatorClipInfo(0)[0].clip.length);
 
 		}
 	}

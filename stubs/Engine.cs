@@ -152,6 +152,7 @@ namespace UnityEngine
 		}
 
 		internal static void AddInvoke(MonoBehaviour mb, string name, float t) { invokes.Add(Tuple.Create(mb, name, Time.time + t)); }
+		internal static bool IsInvoking(MonoBehaviour mb, string name) { return invokes.Exists(i => i.Item1 == mb && i.Item2 == name); }
 		internal static void AddCoroutine(Coroutine c) { coroutines.Add(c); }
 		internal static void QueueDestroy(Object o, float t) { doomed.Add(new KeyValuePair<Object, float>(o, Time.time + t)); }
 

@@ -137,6 +137,7 @@ namespace UnityEngine
 
 		/// <summary>Calls the method of that name, private ones too, seconds later.</summary>
 		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time); }
+		public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
 
 		/// <summary>Runs to its first yield now, then on once a frame.</summary>
 		public Coroutine StartCoroutine(IEnumerator routine)

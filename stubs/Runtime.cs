@@ -150,12 +150,17 @@ namespace UnityEngine
 		}
 	}
 
-	public struct AnimatorClipInfo { }
+	/// <summary>A clip of an animator state: art that the prefab gives.</summary>
+	public class AnimationClip : Object { public float length; }
+
+	public struct AnimatorClipInfo { public AnimationClip clip; }
 
 	public class Animator : Behaviour
 	{
 		/// <summary>The state last played or faded to.</summary>
 		public string state = "";
+		/// <summary>The clips of its states, each named after its state.</summary>
+		public List<AnimationClip> clips = new List<AnimationClip>();
 		public bool playing = true;
 		Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		public void SetBool(string name, bool value) { bools[name] = value; }
@@ -163,8 +168,8 @@ namespace UnityEngine
 		public void CrossFade(string stateName, float duration) { Play(stateName); }
 		public void Play(string stateName) { state = stateName; playing = true; }
 		public void StopPlayback() { playing = false; }
-		/// <summary>One entry, for the current state.</summary>
-		public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layer) { return new AnimatorClipInfo[1]; }
+		/// <summary>The current state's clip, or none where it has no clip.</summary>
+		public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layer) { return clips.FindAll(c => c.name == state).ConvertAll(c => new AnimatorClipInfo { clip = c }).ToArray(); }
 	}
 
 	public class AudioClip : Object { }

@@ -65,6 +65,19 @@ public class EnemyTests
 	}
 
 	[Fact]
+	public void ASoldierHitTwiceInOneFrameDiesOnceWhenItsDeathClipEnds()
+	{
+		Play(1);
+		enemy e = Find<enemy>();
+		Head(e).HeadShot();
+		Head(e).HeadShot();
+		Run(1.1f);
+		Assert.Equal(5, Count<enemy>());
+		Run(0.3f);
+		Assert.Equal((4, 4), (Count<enemy>(), GameRecord.tolalEnemies));
+	}
+
+	[Fact]
 	public void FromLevelFourTheSecondAndThirdWavesBringParatroopers()
 	{
 		Play(4);
@@ -171,24 +184,42 @@ public class EnemyTests
 		Run(1);
 		Assert.Contains(Sound.HelicopterFiring, Sound.sound.played);
 		Assert.InRange(before - Health, 15.5f, 18);
+		Run(19);
+		Assert.Single(Sound.sound.played, Sound.HelicopterFiring);
+		Run(1);
+		Assert.Equal(2, Sound.sound.played.Count(c => c == Sound.HelicopterFiring));
 		Drag(-14.04f * 7 / 15, 11.51f * 7 / 15);
 		Assert.Contains("Helim health remaining95", Printed(() => { Tap<UIController>(u => u.FireButtonFunc()); Frame(); }));
 	}
 
+	/// <summary>A copy of the bullet cam given its points before its first frame, as a launcher gives a prefab's copy.</summary>
+	static Follow Launch(Vector3 from, Vector3 to)
+	{
+		Follow cam = (Follow)Object.Instantiate(Find<Follow>(), from, Quaternion.identity);
+		cam.StartPoint(from);
+		cam.HitPoint(to);
+		return cam;
+	}
+
 	[Fact]
-	public void TheBulletCamFliesToItsHitKillsAndBringsTheAimBack()
+	public void TheBulletCamSlowsPastAQuarterOfItsPathKillsThePartItHitsAndBringsTheAimBack()
 	{
 		Play(1);
 		Camera fps = Find<GunController>().FPScamera;
 		fps.enabled = false;
-		Follow cam = Find<Follow>();
-		cam.StartPoint(cam.transform.position);
-		cam.HitPoint(Find<EnemyBodyParts>().transform.position);
-		Run(1);
-		Assert.Null(Shown("BulletCam"));
+		EnemyBodyParts first = Find<EnemyBodyParts>(), hit = Head(Object.FindObjectsOfType<enemy>()[1]);
+		Follow cam = Launch(hit.transform.position + new Vector3(0, 0, 20), hit.transform.position);
+		Run(0.3f);
+		Assert.Equal(1.5f, Time.timeScale);
+		Run(0.7f);
+		Assert.True(cam == null);
 		Assert.True(fps.enabled);
 		Assert.Equal(0, GameRecord.AimInvoker);
-		Run(1);
+		Run(1.5f);
+		Assert.True(hit == null);
+		Assert.False(first == null);
+		Launch(new Vector3(0, 1.6f, 0), new Vector3(0, 0, 10));
+		Run(2);
 		Assert.Equal(4, GameRecord.tolalEnemies);
 	}
 

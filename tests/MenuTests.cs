@@ -226,7 +226,7 @@ public class MenuTests
 		Assert.Equal(10, GameRecord.LevelInvoked);
 		Assert.NotEqual(ring.z, b.circle1.transform.rotation.z);
 		Assert.Equal(still.z, other.circle1.transform.rotation.z);
-		Assert.StartsWith("LEVEL 0\nELIMINATE 60 ENEMIES,\nYOU HAVE PISTOL!!", s.Discription.text);
+		Assert.StartsWith("LEVEL 5\nELIMINATE 60 ENEMIES,\nYOU HAVE PISTOL!!", s.Discription.text);
 		Assert.Equal(new[] { "600", "10", "2" }, new[] { s.money.text, s.gold.text, s.xp.text });
 	}
 

@@ -10,7 +10,7 @@ public class PlayTests
 
 	[Theory]
 	[InlineData(1, "LEVEL 1\nELIMINATE 5 ENEMIES")]
-	[InlineData(10, "LEVEL 0\nELIMINATE 60 ENEMIES")]
+	[InlineData(10, "LEVEL 5\nELIMINATE 60 ENEMIES")]
 	[InlineData(13, "LEVEL 3\nELIMINATE 91 ENEMIES")]
 	public void ObjectiveShowsTheLevelAndItsEnemiesByBand(int level, string text)
 	{
@@ -119,8 +119,10 @@ public class PlayTests
 		Assert.Same(Sound.PistolReload, Sound.sound.played.Last());
 		Run(2.5f);
 		Assert.Equal("0", Text("bulletcounttxt"));
+		Assert.False(Hud.firebutton.interactable);
 		Run(0.6f);
 		Assert.Equal("4", Text("bulletcounttxt"));
+		Assert.True(Hud.firebutton.interactable);
 	}
 
 	[Fact]
@@ -313,6 +315,7 @@ public class PlayTests
 		Tap<PauseMenu>(p => p.ResumeButton());
 		Assert.False(GameRecord.gamePaused);
 		Assert.Null(Shown("Pause"));
+		Assert.Equal((1, 1f), (PlayerPrefs.GetInt("Music"), Sound.bgMusic.volume));
 		string clock = Text("timeRemaining_txt");
 		Run(1.5f);
 		Assert.NotEqual(clock, Text("timeRemaining_txt"));
