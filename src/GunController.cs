@@ -211,10 +211,10 @@ public class GunController : MonoBehaviour
         {
             if (GameRecord.Position == position.name)
             {
-                minimumX = position.mLMinX; ;
-                maximumX = position.mLMaxX; ;
-                minimumY = position.mLMinY; ;
-                maximumY = position.mLMaxY; ;
+                minimumX = position.mLMinX;
+                maximumX = position.mLMaxX;
+                minimumY = position.mLMinY;
+                maximumY = position.mLMaxY;
             }
         }
     }

@@ -44,11 +44,11 @@ public class Tank : MonoBehaviour {
 
     void Shoot ()
 	{
-		float afterMinTime = 10.0f;;
+		float afterMinTime = 10.0f;
 
 		splash.gameObject.SetActive (true);
 		_refsoundManager.TankFiringFunc ();
-		GameObject newRocket =  Instantiate (rocket,startpoint.transform.position, startpoint.transform.rotation) as GameObject;
+		Instantiate (rocket,startpoint.transform.position, startpoint.transform.rotation);
 
 		Invoke ("ResetToIdle",afterMinTime);
 	}
