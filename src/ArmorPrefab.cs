@@ -36,14 +36,14 @@ public class ArmorPrefab : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// Prices are rewritten every frame. They must match the amounts checked and deducted in
-		// Armor1BuyButton, Armor2BuyButton and Armor3BuyButton, so change them together.
-		arm1cost.text = 300.ToString ();
-		arm2cost.text = 900.ToString ();
-		arm3cost.text = 1800.ToString ();
-		arm1Goldcost.text = 2.ToString ();
-		arm2Goldcost.text = 4.ToString ();
-		arm3Goldcost.text = 6.ToString ();
+		// Prices are rewritten every frame from the StoreRecord costs that Armor1BuyButton,
+		// Armor2BuyButton and Armor3BuyButton check and deduct.
+		arm1cost.text = StoreRecord.Armor1Cost.ToString ();
+		arm2cost.text = StoreRecord.Armor2Cost.ToString ();
+		arm3cost.text = StoreRecord.Armor3Cost.ToString ();
+		arm1Goldcost.text = StoreRecord.Armor1GoldCost.ToString ();
+		arm2Goldcost.text = StoreRecord.Armor2GoldCost.ToString ();
+		arm3Goldcost.text = StoreRecord.Armor3GoldCost.ToString ();
 	}
 	public void button1 (int index)
 	{
@@ -248,9 +248,9 @@ public class ArmorPrefab : MonoBehaviour
 		_refsoundManager.PlayBtnSound ();
 		// Both coins and gold must cover the price. Nothing is deducted unless both checks pass,
 		// so a short balance never goes negative.
-		if (GameRecord.CollectedCoins >= 300 && StoreRecord.CollectedGold >= 2) {
-			GameRecord.CollectedCoins = GameRecord.CollectedCoins - 300;
-			StoreRecord.CollectedGold = StoreRecord.CollectedGold - 2;
+		if (GameRecord.CollectedCoins >= StoreRecord.Armor1Cost && StoreRecord.CollectedGold >= StoreRecord.Armor1GoldCost) {
+			GameRecord.CollectedCoins = GameRecord.CollectedCoins - StoreRecord.Armor1Cost;
+			StoreRecord.CollectedGold = StoreRecord.CollectedGold - StoreRecord.Armor1GoldCost;
 			buyButtonbuler.gameObject.SetActive (false);
 			equipButtonbuler.gameObject.SetActive (true);
 			equipedButtonbuler.gameObject.SetActive (false);
@@ -268,9 +268,9 @@ public class ArmorPrefab : MonoBehaviour
 	public void Armor2BuyButton ()
 	{
 		_refsoundManager.PlayBtnSound ();
-		if (GameRecord.CollectedCoins >= 900 && StoreRecord.CollectedGold >= 4) {
-			GameRecord.CollectedCoins = GameRecord.CollectedCoins - 900;
-			StoreRecord.CollectedGold = StoreRecord.CollectedGold - 4;
+		if (GameRecord.CollectedCoins >= StoreRecord.Armor2Cost && StoreRecord.CollectedGold >= StoreRecord.Armor2GoldCost) {
+			GameRecord.CollectedCoins = GameRecord.CollectedCoins - StoreRecord.Armor2Cost;
+			StoreRecord.CollectedGold = StoreRecord.CollectedGold - StoreRecord.Armor2GoldCost;
 			buyButtonSculer.gameObject.SetActive (false);
 			equipButtonSculer.gameObject.SetActive (true);
 			equipedButtonSculer.gameObject.SetActive (false);
@@ -287,9 +287,9 @@ public class ArmorPrefab : MonoBehaviour
 	public void Armor3BuyButton ()
 	{
 		_refsoundManager.PlayBtnSound ();
-		if (GameRecord.CollectedCoins >= 1800 && StoreRecord.CollectedGold >= 6) {
-			GameRecord.CollectedCoins = GameRecord.CollectedCoins - 1800;
-			StoreRecord.CollectedGold = StoreRecord.CollectedGold - 6;
+		if (GameRecord.CollectedCoins >= StoreRecord.Armor3Cost && StoreRecord.CollectedGold >= StoreRecord.Armor3GoldCost) {
+			GameRecord.CollectedCoins = GameRecord.CollectedCoins - StoreRecord.Armor3Cost;
+			StoreRecord.CollectedGold = StoreRecord.CollectedGold - StoreRecord.Armor3GoldCost;
 			buyButtonparma.gameObject.SetActive (false);
 			equipButtonparma.gameObject.SetActive (true);
 			equipedButtonparma.gameObject.SetActive (false);

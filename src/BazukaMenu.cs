@@ -104,12 +104,12 @@ public class BazukaMenu : MonoBehaviour
 		// The weapon can only be bought once StoreRecord.UnlockedWeapon reaches 5. Below that, the
 		// purchase is refused and nothing is charged.
 		if (index <= StoreRecord.UnlockedWeapon) {
-			if (GameRecord.CollectedCoins >= 2000) {
+			if (GameRecord.CollectedCoins >= StoreRecord.Weapon5Cost) {
 
 				// The flag is set before the 2000 coins are deducted. Both happen only when the
 				// coin check passes.
 				StoreRecord.BazukaBought = 1;
-				GameRecord.CollectedCoins = GameRecord.CollectedCoins - 2000;
+				GameRecord.CollectedCoins = GameRecord.CollectedCoins - StoreRecord.Weapon5Cost;
 				EquipedButton.gameObject.SetActive (false);
 				EquipButton.gameObject.SetActive (true);
 				BuyButton.gameObject.SetActive (false);

@@ -71,7 +71,7 @@ public static bool RateUsFlag = true;
 	{
 		get{return PlayerPrefs.GetInt ("SelectedMission", 1);}
 		// Only the upper bound is checked: zero or negative missions are stored as given.
-		set{ if(value <= 3){ PlayerPrefs.SetInt ("SelectedMission", value); }	}
+		set{ if(value <= TotalMissions){ PlayerPrefs.SetInt ("SelectedMission", value); }	}
 	}
 
 	public static int SelectedLevel
@@ -97,7 +97,7 @@ public static bool RateUsFlag = true;
 	public static int SelectedGun
 	{
 		get{return PlayerPrefs.GetInt ("SelectedGun", 0);}
-		set{ if(value <= 5){ PlayerPrefs.SetInt ("SelectedGun", value); }	}
+		set{ if(value <= StoreRecord.totalWeapons){ PlayerPrefs.SetInt ("SelectedGun", value); }	}
 	}
 	public static int AimInvoker
 	{

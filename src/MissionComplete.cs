@@ -22,7 +22,7 @@ public class MissionComplete : MonoBehaviour {
 
     	// Only beating the furthest opened level unlocks the next; replaying earlier levels
     	// unlocks nothing. Level 15 is the cap.
-    	if (GameRecord.SelectedLevel==GameRecord.OpenedLevel && GameRecord.OpenedLevel<15) 
+    	if (GameRecord.SelectedLevel==GameRecord.OpenedLevel && GameRecord.OpenedLevel<GameRecord.TotlalLevels) 
 		{	
 			GameRecord.OpenedLevel++;
 			if(GameRecord.OpenedLevel>=StoreRecord.WeaponUnLockLevel)
@@ -109,14 +109,14 @@ public class MissionComplete : MonoBehaviour {
 	}
 	public void CompleteLevel()
 	{		
-		if ( GameRecord.SelectedLevel == 15)  // 3 mission and 5 sub levels each
+		if ( GameRecord.SelectedLevel == GameRecord.TotlalLevels)  // 3 mission and 5 sub levels each
 		{
 			Debug.Log("Congratulations!! all missions and their levels are completed !!");
 		}		
-		else if (GameRecord.SelectedLevel < 15) // 3 mission and 5 sub levels each
+		else if (GameRecord.SelectedLevel < GameRecord.TotlalLevels) // 3 mission and 5 sub levels each
 		{
 			// Five levels per mission: finishing level 5 or 10 advances to mission 2 or 3.
-			if(GameRecord.SelectedLevel==(GameRecord.SelectedMission * 5) && GameRecord.SelectedMission < 3) // 3 mission and 5 sub levels each
+			if(GameRecord.SelectedLevel==(GameRecord.SelectedMission * 5) && GameRecord.SelectedMission < GameRecord.TotalMissions) // 3 mission and 5 sub levels each
 			{
 				GameRecord.SelectedMission += 1;
 			}

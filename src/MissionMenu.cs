@@ -122,7 +122,7 @@ public class MissionMenu : MonoBehaviour
 
         // Mission n needs 5 * (n - 1) opened levels; when the check fails SelectedMission is still
         // updated and the menu stays open.
-        if (GameRecord.SelectedMission <= 3 && GameRecord.OpenedLevel >= (5 * (missionIndex - 1)))
+        if (GameRecord.SelectedMission <= GameRecord.TotalMissions && GameRecord.OpenedLevel >= (5 * (missionIndex - 1)))
         {
 
             GameObject mainMenu1 = Instantiate(Resources.Load("LevelMenu2"), new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0)) as GameObject;
@@ -142,7 +142,7 @@ public class MissionMenu : MonoBehaviour
     {
         _refsoundManager.PlayBtnSound();
         GameRecord.SelectedMission = missionIndex;
-        if (GameRecord.SelectedMission <= 3 && GameRecord.OpenedLevel >= (5 * (missionIndex - 1)))
+        if (GameRecord.SelectedMission <= GameRecord.TotalMissions && GameRecord.OpenedLevel >= (5 * (missionIndex - 1)))
         {
             GameObject mainMenu1 = Instantiate(Resources.Load("LevelMenu3"), new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0)) as GameObject;
             mainMenu1.transform.parent = GameObject.Find("Canvas").transform;

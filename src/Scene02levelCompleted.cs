@@ -27,7 +27,7 @@ public class Scene02levelCompleted : MonoBehaviour {
 	/// </summary>
 	public void UpdateLevelRecord(){
 		if (GameRecord.SelectedLevel == GameRecord.OpenedLevel) {
-			if(GameRecord.OpenedLevel == 15){
+			if(GameRecord.OpenedLevel == GameRecord.TotlalLevels){
 				Debug.Log ("Congratulations!! all missions and their levels are completed !!");
 			}
 			else
@@ -47,7 +47,7 @@ public class Scene02levelCompleted : MonoBehaviour {
 				if(GameRecord.OpenedLevel == GameRecord.SelectedMission*5){
 					GameRecord.OpenedLevel++;
 					GameRecord.SelectedLevel++;
-					if(GameRecord.SelectedMission < 3){
+					if(GameRecord.SelectedMission < GameRecord.TotalMissions){
 						GameRecord.SelectedMission++;
 						Debug.Log ("Mission"+GameRecord.SelectedMission+" is unlocked");
 					}

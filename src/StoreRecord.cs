@@ -62,13 +62,13 @@ public const int TotalWeapon = 5;
 	{
 		// Defaults to 2; writes above 15 are dropped.
 		get{return PlayerPrefs.GetInt ("WeaponUnLockLevel", 2);}
-		set{ if(value <= 15){ PlayerPrefs.SetInt ("WeaponUnLockLevel", value); }}
+		set{ if(value <= GameRecord.TotlalLevels){ PlayerPrefs.SetInt ("WeaponUnLockLevel", value); }}
 	}
 
 	public static int SelectedArmor
 	{
 		get{return PlayerPrefs.GetInt ("SelectedArmor", 1);}
-		set{ if(value <= 3){ PlayerPrefs.SetInt ("SelectedArmor", value); }	}
+		set{ if(value <= TotalArmor){ PlayerPrefs.SetInt ("SelectedArmor", value); }	}
 	}
 
 	public static int CollectedGold
@@ -84,7 +84,7 @@ public const int TotalWeapon = 5;
 		get{return PlayerPrefs.GetInt ("WeaponClicked", 1);}
 		// Defaults to 1, so weapon indices here are 1-based, unlike GameRecord.SelectedGun which
 		// defaults to 0.
-		set{ if(value <= 5){ PlayerPrefs.SetInt ("WeaponClicked", value); }	}
+		set{ if(value <= totalWeapons){ PlayerPrefs.SetInt ("WeaponClicked", value); }	}
 	}
 
 	public static int PistolBulletsCount
@@ -123,7 +123,7 @@ public const int TotalWeapon = 5;
 		// The key is lower-case "equipedGun"; PlayerPrefs keys are case-sensitive, so changing the
 		// case loses saved data.
 		get{return PlayerPrefs.GetInt ("equipedGun", 1);}
-		set{ if(value <= 5){ PlayerPrefs.SetInt ("equipedGun", value); }	}
+		set{ if(value <= totalWeapons){ PlayerPrefs.SetInt ("equipedGun", value); }	}
 	}
 
 	public static int UnlockedWeapon
@@ -131,7 +131,7 @@ public const int TotalWeapon = 5;
 		get{return PlayerPrefs.GetInt ("UnlockedWeapon", 1);}
 		// Writes above 5 (totalWeapons) are ignored, so the unlock count cannot pass the number of
 		// weapons.
-		set{ if(value <= 5){ PlayerPrefs.SetInt ("UnlockedWeapon", value); }	}
+		set{ if(value <= totalWeapons){ PlayerPrefs.SetInt ("UnlockedWeapon", value); }	}
 	}
 
 	public static int CollectedMedipacks

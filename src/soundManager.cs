@@ -30,7 +30,7 @@ public class soundManager : MonoBehaviour {
 	 static bool objCreated =false;
 	void Awake(){
 		//The screen never dims or sleeps while the game runs.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 		// Later copies from reloaded scenes destroy themselves, which keeps a single music source;
 		// the clips on the first copy are the ones used.

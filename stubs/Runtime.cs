@@ -21,6 +21,8 @@ namespace UnityEngine
 		public static int sleepTimeout;
 	}
 
+	public static class SleepTimeout { public const int NeverSleep = -1; }
+
 	public enum RuntimePlatform { WindowsEditor, LinuxPlayer, Android }
 
 	public static class Application
