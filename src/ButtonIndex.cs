@@ -15,7 +15,7 @@ public class ButtonIndex : MonoBehaviour {
     public Image circle2;
     public Image circle3;
     private LevelSelection _refLevelSelection;
-    private bool flag;
+    private bool spinning;
     void Start ()
 	{
 		_refsoundManager = GameObject.FindGameObjectWithTag("SoundManager").GetComponent<soundManager>();
@@ -27,7 +27,7 @@ public class ButtonIndex : MonoBehaviour {
 	{
 		// Ring speeds differ (150, 100, 75 degrees per second) and the middle ring turns the other
 		// way.
-		if (flag)
+		if (spinning)
 		{
 			
 			circle1.transform.RotateAround(circle1.transform.position, Vector3.forward, Time.deltaTime * 150);
@@ -39,14 +39,14 @@ public class ButtonIndex : MonoBehaviour {
 	public void Rotatefunc()
 	{
 		_refsoundManager.PlayBtnSound();
-		// Clear every button's flag before setting this one, so only one set of rings spins at a
+		// Stop every button's rings before starting this one's, so only one set of rings spins at a
 		// time.
-		ButtonIndex[] _RefScripts = FindObjectsOfType<ButtonIndex>();
-		for (int i = 0; i < _RefScripts.Length; i++)
+		ButtonIndex[] buttons = FindObjectsOfType<ButtonIndex>();
+		for (int i = 0; i < buttons.Length; i++)
 		{
-			_RefScripts[i].flag = false;
+			buttons[i].spinning = false;
 		}
-		flag = true;
+		spinning = true;
 		_refLevelSelection.InvokNextButton();
 		
 		// The setter ignores values above TotlalLevels, so an indexNo over 15 leaves the stored

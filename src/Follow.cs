@@ -13,16 +13,16 @@ public class Follow : MonoBehaviour
     public Camera BulletCamera;
     public GameObject MyBullet;
 
-    private bool flag1, flag2;
+    private bool hitPointSet, startPointSet;
     public void HitPoint(Vector3 HitPoint)
     {
         EnemyPos = HitPoint;
-        flag1 = true;
+        hitPointSet = true;
     }
     public void StartPoint(Vector3 Startingpoint)
     {
         MyPos = Startingpoint;
-        flag2 = true;
+        startPointSet = true;
     }
     private void Start()
     {
@@ -37,7 +37,7 @@ public class Follow : MonoBehaviour
     }
     void Update()
     {
-        if (flag1)
+        if (hitPointSet)
         {
             // Stage bands go by the distance travelled from the start point; the first quarter of
             // the path moves at 40 units per second.

@@ -12,8 +12,7 @@ public class LevelSelection : MonoBehaviour {
     public Button[] levelBtn1;
     public Image LockedPopup;
     public GameObject NoLevelPopup;
-    private int num; int num2;
-    private int num3;
+    private int levelNo; int gunNo;
     private string gunName;
     public Text Discription;
     public Text money;
@@ -44,38 +43,38 @@ public class LevelSelection : MonoBehaviour {
         else if (GameRecord.SelectedMission == 2)
         {
 
-            for (int i1 = 1; i1 < levelBtn1.Length; i1++)
+            for (int i = 1; i < levelBtn1.Length; i++)
             {
 
 
                 // Mission 2 levels are numbered globally from 6, so button i stands for level i +
                 // 5; for example, button 1 unlocks once OpenedLevel reaches 6.
-                if (i1 + 5 <= GameRecord.OpenedLevel)
+                if (i + 5 <= GameRecord.OpenedLevel)
                 {
-                    levelBtn1[i1].GetComponent<Image>().sprite = level_unlocked;
+                    levelBtn1[i].GetComponent<Image>().sprite = level_unlocked;
                 }
                 else
                 {
-                    levelBtn1[i1].GetComponent<Image>().sprite = level_locked;
+                    levelBtn1[i].GetComponent<Image>().sprite = level_locked;
                 }
             }
         }
 
         else if (GameRecord.SelectedMission == 3)
         {
-            for (int i2 = 1; i2 < levelBtn1.Length; i2++)
+            for (int i = 1; i < levelBtn1.Length; i++)
             {
 
 
                 // Mission 3 is offset by 10 in the same way; button 2 needs OpenedLevel of at
                 // least 12.
-                if (i2 + 10 <= GameRecord.OpenedLevel)
+                if (i + 10 <= GameRecord.OpenedLevel)
                 {
-                    levelBtn1[i2].GetComponent<Image>().sprite = level_unlocked;
+                    levelBtn1[i].GetComponent<Image>().sprite = level_unlocked;
                 }
                 else
                 {
-                    levelBtn1[i2].GetComponent<Image>().sprite = level_locked;
+                    levelBtn1[i].GetComponent<Image>().sprite = level_locked;
                 }
             }
         }
@@ -110,45 +109,44 @@ public class LevelSelection : MonoBehaviour {
     public void BackButton()
     {
         _refsoundManager.PlayBtnSound();
-        GameObject mainMenu1 = Instantiate(Resources.Load("MissionMenu"), new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0)) as GameObject;
-        mainMenu1.transform.parent = GameObject.Find("Canvas").transform;
-        mainMenu1.GetComponent<RectTransform>().localPosition = new Vector3(1, 1, 1);
-        mainMenu1.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
+        GameObject missionMenu = Instantiate(Resources.Load("MissionMenu"), new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0)) as GameObject;
+        missionMenu.transform.parent = GameObject.Find("Canvas").transform;
+        missionMenu.GetComponent<RectTransform>().localPosition = new Vector3(1, 1, 1);
+        missionMenu.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
         Destroy(gameObject);
     }
     public void StoreButton()
     {
         _refsoundManager.PlayBtnSound();
-        GameObject mainMenu1 = Instantiate(Resources.Load("StoreMenu"), new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0)) as GameObject;
-        mainMenu1.transform.parent = GameObject.Find("Canvas").transform;
-        mainMenu1.GetComponent<RectTransform>().localPosition = new Vector3(1, 1, 1);
-        mainMenu1.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
+        GameObject storeMenu = Instantiate(Resources.Load("StoreMenu"), new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0)) as GameObject;
+        storeMenu.transform.parent = GameObject.Find("Canvas").transform;
+        storeMenu.GetComponent<RectTransform>().localPosition = new Vector3(1, 1, 1);
+        storeMenu.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
         Destroy(gameObject);
     }
 
 	// Update is called once per frame
 	void Update () {
-        num = GameRecord.LevelInvoked;
-        num2 = StoreRecord.EquipedGun;
-        num3 = GameRecord.LevelInvoked;
+        levelNo = GameRecord.LevelInvoked;
+        gunNo = StoreRecord.EquipedGun;
         // Any gun number outside 1 to 5 keeps the previous name.
-        if (num2 == 1)
+        if (gunNo == 1)
         {
             gunName = "PISTOL!!";
         }
-        else if (num2 == 2)
+        else if (gunNo == 2)
         {
             gunName = "SNIPER!!";
         }
-        else if (num2 == 3)
+        else if (gunNo == 3)
         {
             gunName = "MINIGUN!!";
         }
-        else if (num2 == 4)
+        else if (gunNo == 4)
         {
             gunName = "AK47!!";
         }
-        else if (num2 == 5)
+        else if (gunNo == 5)
         {
             gunName = "BAZUKA!!";
         }
@@ -158,17 +156,17 @@ public class LevelSelection : MonoBehaviour {
         {
             // Shown level number is the level within its mission; for example, global level 7
             // shows as "LEVEL 2" with 35 enemies.
-            Discription.text = "LEVEL " + ((num - 1) % 5 + 1) + "\nELIMINATE " + (num * 5) + " ENEMIES,\nYOU HAVE " + gunName + "\nLEVEL REWARD";
+            Discription.text = "LEVEL " + ((levelNo - 1) % 5 + 1) + "\nELIMINATE " + (levelNo * 5) + " ENEMIES,\nYOU HAVE " + gunName + "\nLEVEL REWARD";
         }
         else if (GameRecord.LevelInvoked >= 8 && GameRecord.LevelInvoked <= 12)
         {
             // Levels 8 to 12 add the level again; level 10 gives 10*5+10 = 60 enemies.
-            Discription.text = "LEVEL " + ((num - 1) % 5 + 1) + "\nELIMINATE " + (num * 5+num3) + " ENEMIES,\nYOU HAVE " + gunName + "\nLEVEL REWARD";
+            Discription.text = "LEVEL " + ((levelNo - 1) % 5 + 1) + "\nELIMINATE " + (levelNo * 5+levelNo) + " ENEMIES,\nYOU HAVE " + gunName + "\nLEVEL REWARD";
         }
         else if (GameRecord.LevelInvoked > 12)
         {
             // Above 12 the level is added twice; level 13 gives 65+26 = 91 enemies.
-            Discription.text = "LEVEL " + ((num - 1) % 5 + 1) + "\nELIMINATE " + (num * 5 + num3*2) + " ENEMIES,\nYOU HAVE " + gunName + "\nLEVEL REWARD";
+            Discription.text = "LEVEL " + ((levelNo - 1) % 5 + 1) + "\nELIMINATE " + (levelNo * 5 + levelNo*2) + " ENEMIES,\nYOU HAVE " + gunName + "\nLEVEL REWARD";
         }
         // Rewards depend only on the mission; mission 2 pays 600 money, 10 gold and 2 xp.
         money.text = (GameRecord.SelectedMission * 300).ToString();

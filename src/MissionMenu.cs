@@ -108,10 +108,10 @@ public class MissionMenu : MonoBehaviour
         GameRecord.SelectedMission = missionIndex;
 
 
-        GameObject mainMenu1 = Instantiate(Resources.Load("LevelMenu1"), new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0)) as GameObject;
-        mainMenu1.transform.parent = GameObject.Find("Canvas").transform;
-        mainMenu1.GetComponent<RectTransform>().localPosition = new Vector3(1, 1, 1);
-        mainMenu1.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
+        GameObject levelMenu = Instantiate(Resources.Load("LevelMenu1"), new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0)) as GameObject;
+        levelMenu.transform.parent = GameObject.Find("Canvas").transform;
+        levelMenu.GetComponent<RectTransform>().localPosition = new Vector3(1, 1, 1);
+        levelMenu.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
         Destroy(gameObject);
     }
 
@@ -125,10 +125,10 @@ public class MissionMenu : MonoBehaviour
         if (GameRecord.SelectedMission <= GameRecord.TotalMissions && GameRecord.OpenedLevel >= (5 * (missionIndex - 1)))
         {
 
-            GameObject mainMenu1 = Instantiate(Resources.Load("LevelMenu2"), new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0)) as GameObject;
-            mainMenu1.transform.parent = GameObject.Find("Canvas").transform;
-            mainMenu1.GetComponent<RectTransform>().localPosition = new Vector3(1, 1, 1);
-            mainMenu1.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
+            GameObject levelMenu = Instantiate(Resources.Load("LevelMenu2"), new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0)) as GameObject;
+            levelMenu.transform.parent = GameObject.Find("Canvas").transform;
+            levelMenu.GetComponent<RectTransform>().localPosition = new Vector3(1, 1, 1);
+            levelMenu.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
 
             Destroy(gameObject);
         }
@@ -144,10 +144,10 @@ public class MissionMenu : MonoBehaviour
         GameRecord.SelectedMission = missionIndex;
         if (GameRecord.SelectedMission <= GameRecord.TotalMissions && GameRecord.OpenedLevel >= (5 * (missionIndex - 1)))
         {
-            GameObject mainMenu1 = Instantiate(Resources.Load("LevelMenu3"), new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0)) as GameObject;
-            mainMenu1.transform.parent = GameObject.Find("Canvas").transform;
-            mainMenu1.GetComponent<RectTransform>().localPosition = new Vector3(1, 1, 1);
-            mainMenu1.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
+            GameObject levelMenu = Instantiate(Resources.Load("LevelMenu3"), new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0)) as GameObject;
+            levelMenu.transform.parent = GameObject.Find("Canvas").transform;
+            levelMenu.GetComponent<RectTransform>().localPosition = new Vector3(1, 1, 1);
+            levelMenu.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
 
             Destroy(gameObject);
         }
@@ -159,10 +159,10 @@ public class MissionMenu : MonoBehaviour
     {
 
         _refsoundManager.PlayBtnSound();
-        GameObject mainMenu1 = Instantiate(Resources.Load("StoreMenu"), new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0)) as GameObject;
-        mainMenu1.transform.parent = GameObject.Find("Canvas").transform;
-        mainMenu1.GetComponent<RectTransform>().localPosition = new Vector3(1, 1, 1);
-        mainMenu1.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
+        GameObject storeMenu = Instantiate(Resources.Load("StoreMenu"), new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0)) as GameObject;
+        storeMenu.transform.parent = GameObject.Find("Canvas").transform;
+        storeMenu.GetComponent<RectTransform>().localPosition = new Vector3(1, 1, 1);
+        storeMenu.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
         Destroy(gameObject);
     }
 

@@ -7,10 +7,10 @@ public class MoveBazukaRocket : MonoBehaviour
 {
 
     Vector3 EnemyPos;
-    bool flag1;
+    bool hitPointSet;
     public void HitPoint(Vector3 HitPoint)
     {
-        flag1 = true;
+        hitPointSet = true;
         EnemyPos = HitPoint;
     }
 
@@ -23,7 +23,7 @@ public class MoveBazukaRocket : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (flag1)
+        if (hitPointSet)
         {
             // Compares magnitudes, so any point the same distance from the origin as the target
             // also counts as arrival.

@@ -10,7 +10,7 @@ using UnityEngine.UI;
 public class MyGuns : MonoBehaviour
 {
     private int zoom;
-    private float value;
+    private float baseFieldOfView;
     public GameObject[] Guns;
 
     private Animator _anim;
@@ -23,8 +23,8 @@ public class MyGuns : MonoBehaviour
     public Camera FpsCamera, GunCamera;
     public float TimeDelay;
 
-    private Quaternion position2;
-    private Vector3 position3, position4;
+    private Quaternion swayRotation;
+    private Vector3 crosshairSway, scopeSway;
     private soundManager _refsoundManager;
     public float MoveSpeed, PistolTimeDelay = 0.2f, SniperTimeDelay = 2.2f, BazukaTimeDelay = 2.3f, MiniGunTimeDelay = 0.1f, Ak47TimeDelay = 0.2f;
 
@@ -37,10 +37,10 @@ public class MyGuns : MonoBehaviour
         GameRecord.SelectedGun = index;
         // The camera's starting field of view is kept as the unzoomed reference for the slider and
         // for resetting after a switch.
-        value = FpsCamera.fieldOfView;
+        baseFieldOfView = FpsCamera.fieldOfView;
         _anim = gameObject.GetComponent<Animator>();
         zoom = 0;
-        ZoomGameplaySlider.value = value;
+        ZoomGameplaySlider.value = baseFieldOfView;
         _Maincam = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
 
     }
@@ -51,7 +51,7 @@ public class MyGuns : MonoBehaviour
         // the flag so the player can drag it again.
         if(GameRecord.AimInvoker == 2)
         {
-        ZoomGameplaySlider.value = value;  
+        ZoomGameplaySlider.value = baseFieldOfView;  
         GameRecord.AimInvoker = 0;          
         }
         FpsCamera.fieldOfView = ZoomGameplaySlider.value;
@@ -172,7 +172,7 @@ public class MyGuns : MonoBehaviour
         // A two-degree margin below the base field of view decides scoped or not. With a base of
         // 60, a slider at 58 or less enters the scope and anything above leaves it. Only gun 2
         // reacts.
-        if (ZoomGameplaySlider.value <= value - 2f)
+        if (ZoomGameplaySlider.value <= baseFieldOfView - 2f)
         {
             if (GameRecord.SelectedGun == 2)
             {
@@ -180,7 +180,7 @@ public class MyGuns : MonoBehaviour
             }
 
         }
-        else if (ZoomGameplaySlider.value > value - 2f)
+        else if (ZoomGameplaySlider.value > baseFieldOfView - 2f)
         {
             if (GameRecord.SelectedGun == 2)
             {
@@ -193,19 +193,19 @@ public class MyGuns : MonoBehaviour
 
             // A fresh random target within 20 units each frame, eased toward at MoveSpeed, gives
             // the crosshair or scope overlay a wandering sway.
-            position3 = new Vector3(Random.Range(-20.0f, 20.0f), Random.Range(-20.0f, 20.0f), 0);
-            crosshairImg.transform.localPosition = Vector3.Slerp(crosshairImg.transform.localPosition, position3, MoveSpeed * Time.smoothDeltaTime);
+            crosshairSway = new Vector3(Random.Range(-20.0f, 20.0f), Random.Range(-20.0f, 20.0f), 0);
+            crosshairImg.transform.localPosition = Vector3.Slerp(crosshairImg.transform.localPosition, crosshairSway, MoveSpeed * Time.smoothDeltaTime);
         }
         else if (zoom == 1)
         {
-            position4 = new Vector3(Random.Range(-20.0f, 20.0f), Random.Range(-20.0f, 20.0f), 0);
-            bgZoom.transform.localPosition = Vector3.Slerp(bgZoom.transform.localPosition, position4, MoveSpeed * Time.smoothDeltaTime);
+            scopeSway = new Vector3(Random.Range(-20.0f, 20.0f), Random.Range(-20.0f, 20.0f), 0);
+            bgZoom.transform.localPosition = Vector3.Slerp(bgZoom.transform.localPosition, scopeSway, MoveSpeed * Time.smoothDeltaTime);
         }
 
         // A small random quaternion with w of -2 is slerped toward every frame to make the
         // equipped gun drift slightly.
-        position2 = new Quaternion(Random.Range(0.0f, .005f), Random.Range(0.0f, .005f), Random.Range(0.0f, .005f), -2);
-        Guns[GameRecord.SelectedGun].transform.localRotation = Quaternion.Slerp(Guns[GameRecord.SelectedGun].transform.localRotation, position2, 2f * Time.smoothDeltaTime);
+        swayRotation = new Quaternion(Random.Range(0.0f, .005f), Random.Range(0.0f, .005f), Random.Range(0.0f, .005f), -2);
+        Guns[GameRecord.SelectedGun].transform.localRotation = Quaternion.Slerp(Guns[GameRecord.SelectedGun].transform.localRotation, swayRotation, 2f * Time.smoothDeltaTime);
     }
 
     public void ZoomFunc1()
@@ -280,7 +280,7 @@ public class MyGuns : MonoBehaviour
         crosshairImg.gameObject.SetActive(true);
         GunCamera.GetComponent<Camera>().enabled = true;
         ZoomGameplaySlider.value = ZoomGameplaySlider.maxValue;
-        FpsCamera.GetComponent<Camera>().fieldOfView = value;
+        FpsCamera.GetComponent<Camera>().fieldOfView = baseFieldOfView;
         int indx = GameRecord.SelectedGun;
         // At or past UnlockedWeapon, only an exact match resets to 1. A higher index keeps its
         // value and re-equips the same gun.

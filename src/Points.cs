@@ -22,11 +22,11 @@ public class PositionContainer
 		
 		   StringReader reader = new StringReader(_xml.text);
 		
-		PositionContainer levels = serializer.Deserialize(reader) as PositionContainer;
+		PositionContainer positions = serializer.Deserialize(reader) as PositionContainer;
 		
 		reader.Close();
 		
-		return levels;
+		return positions;
 	}
 }
 
@@ -42,10 +42,10 @@ public class PositionLoader : MonoBehaviour
 			PositionContainer _PositionContainer = PositionContainer.Load(path);
 		
 		
-		foreach(Position _level in _PositionContainer.Positions)
+		foreach(Position _position in _PositionContainer.Positions)
 		{
 				
-				print("Level -"+_level.name+"  ("+_level.mLMinX+","+_level.mLMaxX+")"+"\n("+_level.mLMinY+","+_level.mLMaxY+")");
+				print("Level -"+_position.name+"  ("+_position.mLMinX+","+_position.mLMaxX+")"+"\n("+_position.mLMinY+","+_position.mLMaxY+")");
 				
 			
 		}

@@ -15,7 +15,7 @@ public class SoundCheck : MonoBehaviour {
 	void Start () {
 		_refsoundManager = GameObject.FindGameObjectWithTag ("SoundManager").GetComponent<soundManager>();
 	}
-	void lala(){
+	void PlayBtnSound(){
 		_refsoundManager.PlayBtnSound ();
 	}
 	

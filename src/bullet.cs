@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class bullet : MonoBehaviour
 {
-	private bool flag = false;
+	private bool posSet = false;
 	private Vector3 enemypos;
 	private int index;
 	private EnemyController _refenemyposition;
@@ -22,7 +22,7 @@ public class bullet : MonoBehaviour
 	public void setPos(Vector3 point)
 	{
 		enemypos = point;
-		flag = true;
+		posSet = true;
 	}
 
 	// Update is called once per frame

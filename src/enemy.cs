@@ -22,7 +22,7 @@ public class enemy : MonoBehaviour {
 
 		private float  delayinfire;
 		private bool isFiring;
-		private Vector3 mtg;
+		private Vector3 groundPos;
 
 
 void Start () 
@@ -64,9 +64,9 @@ void Update ()
 	
 	if (enemytype == 1)
 	{
-			// Type 1 enemies glide toward the target set by MoveToGround. mtg is the zero vector
+			// Type 1 enemies glide toward the target set by MoveToGround. groundPos is the zero vector
 			// until that call.
-			transform.position = Vector3.Slerp(transform.position,mtg,Time.deltaTime);
+			transform.position = Vector3.Slerp(transform.position,groundPos,Time.deltaTime);
 		
 	}
 }
@@ -182,7 +182,7 @@ void Shoot ()
 
 	public void MoveToGround(Vector3 DesPos)
 	{
-        mtg = DesPos;
+        groundPos = DesPos;
         Debug.Log("Des Pos : " + DesPos);
 	}
 		
