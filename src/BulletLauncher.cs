@@ -41,7 +41,7 @@ public class BulletLauncher : MonoBehaviour
         // MainCamera-tagged camera.
         _refsoundManager = GameObject.FindGameObjectWithTag("SoundManager").GetComponent<soundManager>();
         Arr = new Vector3(242.9f,200.0f,230.5f);
-		_refEnemyController = GameObject.FindObjectOfType<EnemyController>().GetComponent<EnemyController>();
+		_refEnemyController = GameObject.FindObjectOfType<EnemyController>();
 		_mainCam = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
     }
 
@@ -51,8 +51,8 @@ public class BulletLauncher : MonoBehaviour
 		// AimInvoker 1 is a one-shot request; setting it to 2 stops the re-enable each frame.
 		if(GameRecord.AimInvoker == 1)
 		{
-			    FpsCamera.GetComponent<Camera>().enabled = true;
-				GunCamera.GetComponent<Camera>().enabled = true;
+			    FpsCamera.enabled = true;
+				GunCamera.enabled = true;
 				crossImg.gameObject.SetActive(true);
 				GameRecord.AimInvoker = 2;
 		}
@@ -125,8 +125,8 @@ public class BulletLauncher : MonoBehaviour
 								// Bazooka skips impact smoke on soldiers.
 								if(GameRecord.SelectedGun!=5)
 								{
-								GameObject gameObject = Instantiate(SmokeParticle, hit.point, hit.collider.gameObject.transform.rotation)  as GameObject;
-								Destroy(gameObject.gameObject, 2.0f);
+								GameObject SmokeGameObject = Instantiate(SmokeParticle, hit.point, hit.collider.gameObject.transform.rotation)  as GameObject;
+								Destroy(SmokeGameObject.gameObject, 2.0f);
 								}
 								
 								// Head hits deal 100 whatever the gun.
@@ -155,8 +155,8 @@ public class BulletLauncher : MonoBehaviour
 							// Bazooka plays the blast now and applies 100 damage one second later;
 							// other guns deal 2 per hit.
 							if(GameRecord.SelectedGun==5){
-								GameObject gameObject = Instantiate(SmokeParticle, hit.point, hit.collider.gameObject.transform.rotation)  as GameObject;
-								Destroy(gameObject.gameObject, 1.0f);
+								GameObject SmokeGameObject = Instantiate(SmokeParticle, hit.point, hit.collider.gameObject.transform.rotation)  as GameObject;
+								Destroy(SmokeGameObject.gameObject, 1.0f);
                                 _refsoundManager.Tank_and_heli_blastFunc();
 								// Invoke resolves by method name string, so renaming KillTank
 								// breaks this without a compile error.
@@ -174,8 +174,8 @@ public class BulletLauncher : MonoBehaviour
 						{
 							// Same as tanks, but non-bazooka hits deal 5.
 							if(GameRecord.SelectedGun==5){
-								GameObject gameObject = Instantiate(SmokeParticle, hit.point, hit.collider.gameObject.transform.rotation)  as GameObject;
-								Destroy(gameObject.gameObject, 1.0f);
+								GameObject SmokeGameObject = Instantiate(SmokeParticle, hit.point, hit.collider.gameObject.transform.rotation)  as GameObject;
+								Destroy(SmokeGameObject.gameObject, 1.0f);
                                 _refsoundManager.Tank_and_heli_blastFunc();
 								Invoke("KillHelicopter",1.0f);	
 							}else{

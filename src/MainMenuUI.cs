@@ -33,7 +33,6 @@ public class MainMenuUI : MonoBehaviour {
             PlayerPrefs.SetInt("Sound", 1);
 
         }
-        _refsoundManager = GameObject.FindGameObjectWithTag("SoundManager").GetComponent<soundManager>();
         if (_refsoundManager != null)
         {
             _refsoundManager.BgMusic();

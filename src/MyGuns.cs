@@ -134,7 +134,7 @@ public class MyGuns : MonoBehaviour
                 if (zoom == 1)
                 {
                     zoom = 0;
-                    GunCamera.GetComponent<Camera>().enabled = true;
+                    GunCamera.enabled = true;
                     ZoomGameplaySlider.value = ZoomGameplaySlider.maxValue;
                     bgZoom.gameObject.SetActive(false);
                     crosshairImg.gameObject.SetActive(true);
@@ -213,10 +213,10 @@ public class MyGuns : MonoBehaviour
 
         // Scope changes only happen while the FPS camera is on, so zoom cannot switch on from
         // another view.
-        if (FpsCamera.GetComponent<Camera>().enabled == true)
+        if (FpsCamera.enabled == true)
         {
             zoom = 1;
-            GunCamera.GetComponent<Camera>().enabled = false;
+            GunCamera.enabled = false;
             bgZoom.gameObject.SetActive(true);
             crosshairImg.gameObject.SetActive(false);
             GameRecord.isZoomed = true;
@@ -226,10 +226,10 @@ public class MyGuns : MonoBehaviour
 
     public void ZoomFunc2()
     {
-        if (FpsCamera.GetComponent<Camera>().enabled == true)
+        if (FpsCamera.enabled == true)
         {
             zoom = 0;
-            GunCamera.GetComponent<Camera>().enabled = true;
+            GunCamera.enabled = true;
             bgZoom.gameObject.SetActive(false);
             crosshairImg.gameObject.SetActive(true);
             GameRecord.isZoomed = false;
@@ -278,9 +278,9 @@ public class MyGuns : MonoBehaviour
         zoom = 0;
         bgZoom.gameObject.SetActive(false);
         crosshairImg.gameObject.SetActive(true);
-        GunCamera.GetComponent<Camera>().enabled = true;
+        GunCamera.enabled = true;
         ZoomGameplaySlider.value = ZoomGameplaySlider.maxValue;
-        FpsCamera.GetComponent<Camera>().fieldOfView = baseFieldOfView;
+        FpsCamera.fieldOfView = baseFieldOfView;
         int indx = GameRecord.SelectedGun;
         // At or past UnlockedWeapon, only an exact match resets to 1. A higher index keeps its
         // value and re-equips the same gun.
@@ -387,19 +387,16 @@ public class MyGuns : MonoBehaviour
         // zoom state by then.
         if (FpsCamera.enabled)
         {
+            for (int i = 1; i < Guns.Length; i++)
             {
-
-                for (int i = 1; i < Guns.Length; i++)
-                {
-                    Guns[i].gameObject.SetActive(false);
-                }
-                
-                // Every gun is hidden first, so exactly one stays active. EquipedGun is saved as
-                // well as the gun in use.
-                Guns[indx].gameObject.SetActive(true);
-                GameRecord.SelectedGun = indx;
-                StoreRecord.EquipedGun = indx;
+                Guns[i].gameObject.SetActive(false);
             }
+            
+            // Every gun is hidden first, so exactly one stays active. EquipedGun is saved as
+            // well as the gun in use.
+            Guns[indx].gameObject.SetActive(true);
+            GameRecord.SelectedGun = indx;
+            StoreRecord.EquipedGun = indx;
         }
     }
 }

@@ -3,11 +3,6 @@ using UnityEngine;
 
 public class ReflectionCameraControl : MonoBehaviour
 {
-    public ReflectionCameraControl()
-    {
-
-    }
-
     void OnPreRender()
     {
         // Mirrored view reverses triangle winding, so backface reversal is on just for this
