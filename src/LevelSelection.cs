@@ -84,7 +84,7 @@ public class LevelSelection : MonoBehaviour {
     public void ShareButton()
     {
         _refsoundManager.PlayBtnSound();
-        Application.OpenURL("https://www.google.com/");
+        Application.OpenURL(GameRecord.share);
     }
     public void BtnRateUs()
     {

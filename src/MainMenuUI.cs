@@ -76,7 +76,7 @@ public class MainMenuUI : MonoBehaviour {
     public void ShareButton()
     {
         _refsoundManager.PlayBtnSound();
-        Application.OpenURL("https://www.google.com/");
+        Application.OpenURL(GameRecord.share);
     }
     public void RateusButton()
     {
@@ -86,7 +86,7 @@ public class MainMenuUI : MonoBehaviour {
     public void MoreGamesButton()
     {
         _refsoundManager.PlayBtnSound();
-        Application.OpenURL("https://play.google.com/store/apps/developer?id=Example+Studio");
+        Application.OpenURL(GameRecord.MoreGames);
     }
 
     public void SettingButton()
