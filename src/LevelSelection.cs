@@ -152,18 +152,18 @@ public class LevelSelection : MonoBehaviour {
         }
 
 
-        if (GameRecord.LevelInvoked < 8)
+        if (levelNo < 8)
         {
             // Shown level number is the level within its mission; for example, global level 7
             // shows as "LEVEL 2" with 35 enemies.
             Discription.text = "LEVEL " + ((levelNo - 1) % 5 + 1) + "\nELIMINATE " + (levelNo * 5) + " ENEMIES,\nYOU HAVE " + gunName + "\nLEVEL REWARD";
         }
-        else if (GameRecord.LevelInvoked >= 8 && GameRecord.LevelInvoked <= 12)
+        else if (levelNo >= 8 && levelNo <= 12)
         {
             // Levels 8 to 12 add the level again; level 10 gives 10*5+10 = 60 enemies.
             Discription.text = "LEVEL " + ((levelNo - 1) % 5 + 1) + "\nELIMINATE " + (levelNo * 5+levelNo) + " ENEMIES,\nYOU HAVE " + gunName + "\nLEVEL REWARD";
         }
-        else if (GameRecord.LevelInvoked > 12)
+        else if (levelNo > 12)
         {
             // Above 12 the level is added twice; level 13 gives 65+26 = 91 enemies.
             Discription.text = "LEVEL " + ((levelNo - 1) % 5 + 1) + "\nELIMINATE " + (levelNo * 5 + levelNo*2) + " ENEMIES,\nYOU HAVE " + gunName + "\nLEVEL REWARD";
