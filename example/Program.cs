@@ -6,8 +6,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The start: loads Scene01, then reads taps, waits, keys, drags and loads from standard input, one a
-/// line, and prints the screen after each.
+/// The start: loads Scene01, then reads taps, waits, keys, drags, switch-ons and loads from standard
+/// input, one a line, and prints the screen after each.
 /// </summary>
 public static class Program
 {
@@ -52,6 +52,11 @@ public static class Program
 				Slider slider = g?.GetComponent<Slider>();
 				if (slider == null) { if (g != null) Console.WriteLine("no slider on " + g.name); return false; }
 				slider.value = Number(w, 2, slider.value);
+				break;
+			case "enable":
+				GameObject on = Active(w.Length > 1 ? w[1] : "");
+				if (on == null) return false;
+				foreach (MonoBehaviour mb in on.GetComponents<MonoBehaviour>()) mb.enabled = true;
 				break;
 			default:
 				if (w.Length < 2) { Console.WriteLine("unknown command " + w[0]); return false; }

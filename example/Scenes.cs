@@ -166,10 +166,12 @@ public static class Scenes
 		GameObject loaders = Obj("Loaders");
 		loaders.AddComponent<levelLoader>();
 		loaders.AddComponent<PositionLoader>();
-		// The bullet cam and the bazooka rocket wait for a hit point.
+		// The bullet cam and the bazooka rocket wait for a hit point; the bullet cam stays off until
+		// it is launched, so that its Start reads the points it was given.
 		GameObject cam = Obj("BulletCam", null, 0, 1.6f, 0);
 		Follow follow = cam.AddComponent<Follow>();
 		follow.MyBullet = cam;
+		follow.enabled = false;
 		Fill(follow);
 		Obj("BazukaRocket", null, 0, 1.6f, 0).AddComponent<MoveBazukaRocket>();
 	}

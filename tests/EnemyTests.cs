@@ -192,12 +192,13 @@ public class EnemyTests
 		Assert.Contains("Helim health remaining95", Printed(() => { Tap<UIController>(u => u.FireButtonFunc()); Frame(); }));
 	}
 
-	/// <summary>A copy of the bullet cam given its points before its first frame, as a launcher gives a prefab's copy.</summary>
+	/// <summary>A copy of the bullet cam given its points, then switched on, as a launcher does with a prefab's copy.</summary>
 	static Follow Launch(Vector3 from, Vector3 to)
 	{
 		Follow cam = (Follow)Object.Instantiate(Find<Follow>(), from, Quaternion.identity);
 		cam.StartPoint(from);
 		cam.HitPoint(to);
+		cam.enabled = true;
 		return cam;
 	}
 
