@@ -6,8 +6,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The start: loads Scene01, then reads taps, waits, keys, drags, switch-ons and loads from standard
-/// input, one a line, and prints the screen after each.
+/// The start: loads Scene01, then reads taps, slides, switch-ons, waits, keys, drags and loads from
+/// standard input, one a line, and prints the screen after each.
 /// </summary>
 public static class Program
 {
